@@ -228,7 +228,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, Escape, P
+		Escape, P
 	}
 
 	public static class Input
