@@ -45,9 +45,11 @@ public abstract class GameTest
 		Engine.Frame ();
 	}
 
+	// Down, up, then the frame that takes a load asked for on the way up.
 	protected static void Key (KeyCode key)
 	{
 		Engine.Press (key);
+		Engine.Frame ();
 		Engine.Frame ();
 		Engine.Frame ();
 	}

@@ -25,6 +25,7 @@ public class LevelMenuTests : GameTest
 		Assert.Equal (3, Lines ("Sound click"));
 		Key (KeyCode.Escape);
 		Assert.Equal ("0_MainMenu", Application.loadedLevelName);
+		Assert.False (Engine.quit);
 	}
 
 	[Fact]

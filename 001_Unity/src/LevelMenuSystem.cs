@@ -83,7 +83,7 @@ public class LevelMenuSystem : MonoBehaviour
         }
         // Runs every frame, so changes to the stored progress show at once.
         LevelValueControl();
-        if(Input.GetKey(KeyCode.Escape)){
+        if(Input.GetKeyUp(KeyCode.Escape)){
             Application.LoadLevel("0_MainMenu");
         }
     }

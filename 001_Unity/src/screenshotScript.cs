@@ -20,12 +20,12 @@ public class screenshotScript : MonoBehaviour {
 			flag=true;
 
 
-						// Raised before indexing; must stay below car's length.
+						// Raised before use: press n shows car [n - 1] and names its shot n.
 						i = i + 1;
 						if (Car) {
 								Destroy (Car);
 						}
-						Car = (GameObject)Instantiate (car [i], ps.position, ps.rotation);
+						Car = (GameObject)Instantiate (car [i - 1], ps.position, ps.rotation);
 						string p = "Assets/_MyResources/screenshot/Car - " + i + " -SS_.png";
 						Application.CaptureScreenshot (p);
 				}
