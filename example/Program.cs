@@ -77,8 +77,8 @@ static class Program
 			TorberelSettings.IosApiKey = w [2];
 			Console.WriteLine ("Android key valid " + TorberelSettings.IsValidAndroidApikey + ", iOS key valid " + TorberelSettings.IsValidIosApikey
 				+ ", pair valid " + TorberelSettings.IsValidAllMobileApikey);
-			Console.WriteLine ("plugin " + TorbeReldkVersion.PluginVersion + ", Android SDK " + TorbeReldkVersion.AndroidSdkVersion
-				+ ", iOS SDK " + TorbeReldkVersion.IosSdkVersion);
+			Console.WriteLine ("plugin " + TorberelSdkVersion.PluginVersion + ", Android SDK " + TorberelSdkVersion.AndroidSdkVersion
+				+ ", iOS SDK " + TorberelSdkVersion.IosSdkVersion);
 			return;
 		case "show":
 			if (rest == "")

@@ -29,8 +29,8 @@ public class AdSettingsKeysTests
 		TorberelSettings.IosApiKey = "a1234567";
 		Assert.False (TorberelSettings.IsValidAndroidApikey);
 		Assert.False (TorberelSettings.IsValidIosApikey);
-		Assert.Equal ("2.3.0.0", TorbeReldkVersion.AndroidSdkVersion);
-		Assert.Equal ("2.0.1", TorbeReldkVersion.IosSdkVersion);
-		Assert.Equal ("1.0.1", TorbeReldkVersion.PluginVersion);
+		Assert.Equal ("2.3.0.0", TorberelSdkVersion.AndroidSdkVersion);
+		Assert.Equal ("2.0.1", TorberelSdkVersion.IosSdkVersion);
+		Assert.Equal ("1.0.1", TorberelSdkVersion.PluginVersion);
 	}
 }

@@ -3,7 +3,7 @@ namespace Torberel.Unity
 	/// <summary>
 	/// Version strings are hard-coded; nothing here reads them from the SDKs.
 	/// </summary>
-	public class TorbeReldkVersion
+	public class TorberelSdkVersion
 	{
 		public static string PluginVersion
 		{
