@@ -58,11 +58,10 @@ public class ButtonControl : MonoBehaviour {
 				// PlayedLevel is a comma list such as "6,12,13"; matching levels turn gray but
 				// stay clickable.
 				if (PlayerPrefs.HasKey("PlayedLevel") ) {
-					string playedlevels = PlayerPrefs.GetString("PlayedLevel"); 
-					string[] text = playedlevels.Split(',');
-					for (int i=0; i< text.Length; i++) {
+					string[] playedlevels = PlayerPrefs.GetString("PlayedLevel").Split(',');
+					for (int i=0; i< playedlevels.Length; i++) {
 						 
-						int currentlevel = IntParseFast(text[i].ToString()); 
+						int currentlevel = IntParseFast(playedlevels[i]); 
 						if (currentlevel == CurrentLevelCount){ 
 							this.gameObject.GetComponentInChildren<Text>().color =  Color.gray; } }
 				}

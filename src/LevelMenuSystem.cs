@@ -26,8 +26,8 @@ public class LevelMenuSystem : MonoBehaviour
     public Button RightButton;
     private int nextLevel;
     void Awake()
-    {   int _version=GameInit.version;
-        switch(_version){
+    {
+        switch(GameInit.version){
             case 1:
             TotalLevelCount=40;
             break;
@@ -177,7 +177,7 @@ public class LevelMenuSystem : MonoBehaviour
                 }
             // The level number is read back from the button label, so labels must stay plain
             // digits.
-            int _i = IntParseFast(b.GetComponentInChildren<Text>().text.ToString());
+            int _i = IntParseFast(b.GetComponentInChildren<Text>().text);
             if (_i > nextLevel)
             {
                 b.interactable = false;
@@ -210,7 +210,7 @@ public class LevelMenuSystem : MonoBehaviour
     }
     public void GoToLevel(Button b) {
         AudioSource.PlayClipAtPoint(audioClip, Camera.main.transform.position);
-        int _levelnumber=IntParseFast(b.GetComponentInChildren<Text>().text.ToString());
+        int _levelnumber=IntParseFast(b.GetComponentInChildren<Text>().text);
         // The game scene reads the chosen level from "ToLevel".
         PlayerPrefs.SetInt( "ToLevel", _levelnumber) ;
         Application.LoadLevel("2_Game");
