@@ -26,7 +26,7 @@ public class AdSettings : MonoBehaviour
 	/// <summary>
 	/// Logs only when DebugControl is set.
 	/// </summary>
-	private void P(string aText)
+	private void Log(string aText)
 	{
 		if (DebugControl)
 			Debug.Log(m_InGameLog + aText);

@@ -21,7 +21,7 @@ public class Ads : MonoBehaviour {
 	/// </summary>
 	private void Awake () {
 
-		P ("Splash reklam yükleniyor.");
+		Log ("Splash reklam yükleniyor.");
 
 		StartAppWrapper.init ();
 		StartAppWrapper.loadAd ();
@@ -31,7 +31,7 @@ public class Ads : MonoBehaviour {
 
 	public void ShowBannerAd () {
 
-		P ("Banner reklam gösteriliyor.");
+		Log ("Banner reklam gösteriliyor.");
 
 		StartAppWrapper.addBanner (StartAppWrapper.BannerType.AUTOMATIC, StartAppWrapper.BannerPosition.TOP);
 	}
@@ -39,7 +39,7 @@ public class Ads : MonoBehaviour {
 
 	public void ShowSplashAd () {
 
-		P ("Splash reklam gösteriliyor.");
+		Log ("Splash reklam gösteriliyor.");
 
 		StartAppWrapper.showAd ();
 		// Loads the next ad right after showing, so repeated calls have one ready.
@@ -50,7 +50,7 @@ public class Ads : MonoBehaviour {
 	/// <summary>
 	/// Bütün logları buradan geçirdiğimiz için tek bir yerden kontrol edebiliyoruz.
 	/// </summary>
-	void P (string aText) {
+	void Log (string aText) {
 
 		// Logs are written only when DebugControl is set.
 		if (DebugControl) {

@@ -97,20 +97,20 @@ public class LevelMenuSystem : MonoBehaviour
         LeftButton.GetComponent<Image>().sprite = btnLeft;
         RightButton.GetComponent<Image>().sprite = btnRight;
     }
-    private void ShowButtons(int ButtonCount,int PageCount) {
-        ResetButtons(PageCount);
+    private void ShowButtons(int ButtonCount,int Page) {
+        ResetButtons(Page);
         for (int i = ButtonCount; i < LevelButtons.Length; i++)
         {
             LevelButtons[i].gameObject.SetActive(false);
         }
     }
-    private void ResetButtons(int PageCount) {
+    private void ResetButtons(int Page) {
         int z = 1;
         // Button labels are 1-based: page 2 with 10 buttons reads 21 to 30.
-        int PageNumber = PageCount * LevelButtons.Length;
+        int LevelsBefore = Page * LevelButtons.Length;
         foreach (Button b in LevelButtons)
         {
-            int k = z + PageNumber;
+            int k = z + LevelsBefore;
             b.gameObject.SetActive(true);
             b.GetComponentInChildren<Text>().text = k.ToString();
             z++;
@@ -122,14 +122,14 @@ public class LevelMenuSystem : MonoBehaviour
         if (_Lpage >= 0) {
             // Levels from the start of the target page on; fewer than a full page shows only that
             // many buttons, e.g. 45 levels on 10 buttons leaves 5 on page 4.
-            int _L_remaingCount = TotalLevelCount - (_Lpage * LevelButtons.Length);
-            if (_L_remaingCount >= LevelButtons.Length)
+            int remainingCount = TotalLevelCount - (_Lpage * LevelButtons.Length);
+            if (remainingCount >= LevelButtons.Length)
             {
                 ShowButtons(LevelButtons.Length, _Lpage);
                 CurrentPanelPage = _Lpage;
             }
             else {
-                ShowButtons(_L_remaingCount, _Lpage);
+                ShowButtons(remainingCount, _Lpage);
                 CurrentPanelPage = _Lpage;
             }
         }
@@ -139,15 +139,15 @@ public class LevelMenuSystem : MonoBehaviour
         int _Rpage = (CurrentPanelPage+1);
         if (_Rpage <= PanelPageCount)
         {
-            int _L_remaingCount = TotalLevelCount - (_Rpage * LevelButtons.Length);
-            if (_L_remaingCount >= LevelButtons.Length)
+            int remainingCount = TotalLevelCount - (_Rpage * LevelButtons.Length);
+            if (remainingCount >= LevelButtons.Length)
             {
                 ShowButtons(LevelButtons.Length, _Rpage);
                 CurrentPanelPage = _Rpage;
             }
             else
             {
-                ShowButtons(_L_remaingCount, _Rpage);
+                ShowButtons(remainingCount, _Rpage);
                 CurrentPanelPage = _Rpage;
             }
         }
