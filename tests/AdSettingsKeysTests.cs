@@ -5,7 +5,7 @@ using Xunit;
 
 public class AdSettingsKeysTests
 {
-	// Job 21: Android and iOS key checks, the pair check, an unset key, and the SDK version strings.
+	// Android and iOS key checks, the pair check, an unset key, and the SDK version strings.
 	[Fact]
 	public void KeysAreCheckedPerPlatformAndAsAPair ()
 	{

@@ -8,7 +8,6 @@ public class CarTests : GameTest
 		PlayLevel1 ();
 	}
 
-	// Job 17
 	[Fact]
 	public void GasBrakeGearAndTiltSteering ()
 	{
@@ -26,7 +25,6 @@ public class CarTests : GameTest
 		Assert.Equal (0.3f, car.steerInput);
 	}
 
-	// Job 18
 	[Fact]
 	public void ViewsCycleAreSavedRotateAndTheCameraFollows ()
 	{

@@ -11,7 +11,6 @@ public class GameTests : GameTest
 
 	static Vector3 StartPoint { get { return Find ("StartPoint").transform.position; } }
 
-	// Job 10
 	[Fact]
 	public void StartPlacesMapAndCarShowsControlsBannerFarClipAndSwapsBarrels ()
 	{
@@ -28,7 +27,6 @@ public class GameTests : GameTest
 		Assert.Equal (new Vector3 (95, 0, 60), barrels [1].transform.position);
 	}
 
-	// Job 11
 	[Fact]
 	public void FinishingTheHighestLevelUnlocksTheNext ()
 	{
@@ -49,7 +47,6 @@ public class GameTests : GameTest
 		}
 	}
 
-	// Job 12
 	[Fact]
 	public void CrashesSoundAndVibrateUntilTheFailedMenuOpens ()
 	{
@@ -67,7 +64,6 @@ public class GameTests : GameTest
 		Assert.Equal (3, Lines ("Vibrate"));
 	}
 
-	// Job 13
 	[Fact]
 	public void FallingOffTheMapRespawnsTheCarAtTheStart ()
 	{
@@ -79,7 +75,6 @@ public class GameTests : GameTest
 		Assert.True (Find ("Controls").activeSelf);
 	}
 
-	// Job 14
 	[Fact]
 	public void EveryEightySecondsAFullScreenAd ()
 	{
@@ -93,7 +88,6 @@ public class GameTests : GameTest
 		Assert.Equal (2, Lines ("StartApp showAd"));
 	}
 
-	// Job 15
 	[Fact]
 	public void PauseResumeRestartAndExit ()
 	{
@@ -114,7 +108,6 @@ public class GameTests : GameTest
 		Assert.Equal ("0_MainMenu", Application.loadedLevelName);
 	}
 
-	// Job 16
 	[Fact]
 	public void ParkingCountsSensorsInsideAndSpeedInKmH ()
 	{
@@ -131,7 +124,6 @@ public class GameTests : GameTest
 		Assert.Equal (18, area.carSpeed, 3);
 	}
 
-	// Job 19, the panel sounds
 	[Fact]
 	public void PanelClipsPlayInSequence ()
 	{
@@ -142,7 +134,6 @@ public class GameTests : GameTest
 		Assert.Equal (1, Lines ("Sound pause2"));
 	}
 
-	// Job 20
 	[Fact]
 	public void ScreenshotKeySpawnsTheNextCarCapturesItAndRemovesIt ()
 	{

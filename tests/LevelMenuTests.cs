@@ -4,7 +4,6 @@ using Xunit;
 
 public class LevelMenuTests : GameTest
 {
-	// Job 7
 	[Fact]
 	public void OpensOnTheNextLevelsPageLocksAbovePagesAndGoesBack ()
 	{
@@ -47,7 +46,6 @@ public class LevelMenuTests : GameTest
 		}
 	}
 
-	// Job 8
 	[Fact]
 	public void LockedLevelsAreGreyAndDisabledAndPlayedLevelsGrey ()
 	{
@@ -68,7 +66,6 @@ public class LevelMenuTests : GameTest
 		Assert.Equal (0, ButtonControl.IntParseFast (""));
 	}
 
-	// Job 9
 	[Fact]
 	public void ChoosingALevelStoresItAndLoadsTheGame ()
 	{

@@ -4,7 +4,6 @@ using Xunit;
 
 public class MainMenuTests : GameTest
 {
-	// Job 1
 	[Fact]
 	public void StartForcesStartAppPreloadsAdsKeepsScreenAwakeStoresCameraAndLoadsDamage ()
 	{
@@ -21,7 +20,6 @@ public class MainMenuTests : GameTest
 		Assert.True (Get<Toggle> ("Damage").isOn);
 	}
 
-	// Job 2
 	[Fact]
 	public void SplashPausesSixSecondsAndIsHiddenOnReturn ()
 	{
@@ -41,7 +39,6 @@ public class MainMenuTests : GameTest
 		Assert.Equal (1, Time.timeScale);
 	}
 
-	// Job 3
 	[Fact]
 	public void DamageChoiceIsStoredAndShownOnTheNextVisit ()
 	{
@@ -53,7 +50,6 @@ public class MainMenuTests : GameTest
 		Assert.False (Get<Toggle> ("Damage").isOn);
 	}
 
-	// Job 4
 	[Fact]
 	public void StoreLinksOpenAndMoreGamesShowsAnAd ()
 	{
@@ -69,7 +65,6 @@ public class MainMenuTests : GameTest
 		Assert.Equal (1, Lines ("StartApp showAd"));
 	}
 
-	// Job 5
 	[Fact]
 	public void ShowRefreshesTheBadgeAndPeriodicShowHidesThenShows ()
 	{
@@ -111,7 +106,6 @@ public class MainMenuTests : GameTest
 		Assert.False (Find ("BtnVoteGame").activeSelf);
 	}
 
-	// Job 6
 	[Fact]
 	public void BackKeyQuits ()
 	{
@@ -123,7 +117,6 @@ public class MainMenuTests : GameTest
 		Assert.Equal (2, Lines ("Quit"));
 	}
 
-	// Job 19, the loading panel
 	[Fact]
 	public void LoadingPanelSlowsTimeAndRestoresTheScaleItFound ()
 	{
